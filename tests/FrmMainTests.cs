@@ -120,6 +120,28 @@ namespace Headbang.Tests
 		}
 
 		[Fact]
+		public void HelpOpensCompiledHelpFile()
+		{
+			string sViewer = Path.Combine(this.sDir, "viewer.sh");
+			File.WriteAllText(sViewer, "#!/bin/sh\ncp \"$1\" \"" + this.sDir + "/opened.chm\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + sViewer).WaitForExit();
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", sViewer);
+			Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+			foreach (string sHandler in new string[] { "mnuHelpContents_Click", "tbtnHelp_Click" })
+			{
+				string sOpened = Path.Combine(this.sDir, "opened.chm");
+				File.Delete(sOpened);
+				this.Call(sHandler, null, EventArgs.Empty);
+				for (int i = 0; i < 100 && !File.Exists(sOpened); i++)
+				{
+					System.Threading.Thread.Sleep(100);
+				}
+				System.Threading.Thread.Sleep(100);
+				Assert.Equal("ITSF", new string(File.ReadAllText(sOpened).Take(4).ToArray()));
+			}
+		}
+
+		[Fact]
 		public void SplashCheckBoxHidesItAtNextStart()
 		{
 			new RegistryTools().SetKeyBool("Hide Splash", false);
