@@ -877,15 +877,16 @@ namespace Headbang
 		{
 			e.KeyChar = ValidDigit(e.KeyChar);
 			int angle;
-			// The check reads Text before the typed character is inserted, so it sees the value as
-			// it stood before this key; a value over 180 is caught on the next non-rejected
-			// keystroke and reset to the 135 default.
-			if (e.KeyChar != '\0' && int.TryParse(this.txtAngle.Text, out angle) && angle > 180)
+			// The check reads the text as it will stand with this key, the selection replaced by the
+			// typed character; a value over 180 is reset to the 135 default and the key is dropped.
+			string sText = this.txtAngle.Text.Remove(this.txtAngle.SelectionStart, this.txtAngle.SelectionLength).Insert(this.txtAngle.SelectionStart, e.KeyChar.ToString());
+			if (e.KeyChar != '\0' && int.TryParse(sText, out angle) && angle > 180)
 			{
 				checked
 				{
 					MessageBox.Show("ThetaStar cannot be greater than 180.", "Invalid Input!", MessageBoxButtons.OK);
 					this.txtAngle.Text = "135";
+					e.Handled = true;
 				}
 			}
 		}

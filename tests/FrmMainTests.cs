@@ -100,10 +100,21 @@ namespace Headbang.Tests
 		}
 
 		[Fact]
-		public void NumberBoxes_TakeDigitsOnly()
+		public void NumberBoxes_TakeDigitsOnlyAndThetaStarStaysAtMost180()
 		{
 			TextBox txtAngle = this.Get<TextBox>("txtAngle");
-			foreach (string sTyped in new string[] { "180", "45", "4a5" })
+			string sCaption = null;
+			Timer theTimer = new Timer { Interval = 200 };
+			theTimer.Tick += delegate
+			{
+				foreach (Form theOther in Application.OpenForms.Cast<Form>().Where(theOpen => theOpen != this.theForm).ToList())
+				{
+					sCaption = theOther.Text;
+					theOther.Close();
+				}
+			};
+			theTimer.Start();
+			foreach (string sTyped in new string[] { "180", "45", "4a5", "190" })
 			{
 				txtAngle.Text = "";
 				foreach (char cKey in sTyped)
@@ -115,8 +126,10 @@ namespace Headbang.Tests
 						txtAngle.SelectedText = e.KeyChar.ToString();
 					}
 				}
-				Assert.Equal(sTyped.Replace("a", ""), txtAngle.Text);
+				Assert.Equal(sTyped == "190" ? "135" : sTyped.Replace("a", ""), txtAngle.Text);
+				Assert.Equal(sTyped == "190" ? "Invalid Input!" : null, sCaption);
 			}
+			theTimer.Dispose();
 		}
 
 		[Fact]
