@@ -87,8 +87,9 @@ namespace Headbang.Tests
 			this.Get<RadioButton>("rdoSkip").Checked = true;
 			this.Get<TextBox>("txtMaxRecSkipped").Text = "1";
 			string[] asGrid = Grid("NA");
-			Assert.Equal(9, this.Run(asGrid).Length);
-			Assert.DoesNotContain(this.Run(asGrid), sLine => sLine.StartsWith("p4"));
+			string[] asOut = this.Run(asGrid);
+			Assert.Equal(9, asOut.Length);
+			Assert.DoesNotContain(asOut, sLine => sLine.StartsWith("p4"));
 			asGrid[0] = "p0,1,NA,0,0";
 			Exception ex = Assert.Throws<Exception>(() => this.Run(asGrid));
 			Assert.Contains("maximum of 1", ex.Message);
