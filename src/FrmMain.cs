@@ -879,8 +879,9 @@ namespace Headbang
 			int angle;
 			// The check reads the text as it will stand with this key, the selection replaced by the
 			// typed character; a value over 180 is reset to the 135 default and the key is dropped.
+			// A key that MaxLength would refuse leaves the text as it is, so it is not checked.
 			string sText = this.txtAngle.Text.Remove(this.txtAngle.SelectionStart, this.txtAngle.SelectionLength).Insert(this.txtAngle.SelectionStart, e.KeyChar.ToString());
-			if (e.KeyChar != '\0' && int.TryParse(sText, out angle) && angle > 180)
+			if (e.KeyChar != '\0' && sText.Length <= this.txtAngle.MaxLength && int.TryParse(sText, out angle) && angle > 180)
 			{
 				checked
 				{

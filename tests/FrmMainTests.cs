@@ -115,19 +115,20 @@ namespace Headbang.Tests
 				}
 			};
 			theTimer.Start();
-			foreach (string sTyped in new string[] { "180", "45", "4a5", "190" })
+			foreach (string sTyped in new string[] { "180", "45", "4a5", "190", "1000" })
 			{
 				txtAngle.Text = "";
+				sCaption = null;
 				foreach (char cKey in sTyped)
 				{
 					KeyPressEventArgs e = new KeyPressEventArgs(cKey);
 					this.Call("txtAngle_KeyPress", txtAngle, e);
-					if (!e.Handled && e.KeyChar != '\0')
+					if (!e.Handled && e.KeyChar != '\0' && txtAngle.TextLength < txtAngle.MaxLength)
 					{
 						txtAngle.SelectedText = e.KeyChar.ToString();
 					}
 				}
-				Assert.Equal(sTyped == "190" ? "135" : sTyped.Replace("a", ""), txtAngle.Text);
+				Assert.Equal(sTyped == "190" ? "135" : new string(sTyped.Replace("a", "").Take(txtAngle.MaxLength).ToArray()), txtAngle.Text);
 				Assert.Equal(sTyped == "190" ? "Invalid Input!" : null, sCaption);
 			}
 			theTimer.Dispose();
