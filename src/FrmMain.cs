@@ -167,14 +167,11 @@ namespace Headbang
 		{
 			this.gIgnoredRows = new List<IgnoredRow>();
 			this.ResetRadioButtons();
-			checked
+			// The splash is shown unless the "Hide Splash" registry flag is set; it is modal,
+			// so construction waits until it closes.
+			if (!new RegistryTools().GetKeyBool("Hide Splash"))
 			{
-				// The splash is shown unless the "Hide Splash" registry flag is set; it is modal,
-				// so construction waits until it closes.
-				if (!checked(new RegistryTools().GetKeyBool("Hide Splash")))
-				{
-					new dlgSplash().ShowDialog();
-				}
+				new dlgSplash().ShowDialog();
 			}
 		}
 
@@ -237,57 +234,27 @@ namespace Headbang
 		{
 			StringTokenizer stringTokenizer = new StringTokenizer();
 			this.dlgOpenFile.Filter = "Comma Separated Values File (*.csv)|*.csv";
-			checked
+			if (this.dlgOpenFile.ShowDialog() == DialogResult.OK)
 			{
-				if (this.dlgOpenFile.ShowDialog() == DialogResult.OK)
-				{
-					this.txtInputFile.Text = this.dlgOpenFile.FileName;
-					String str = this.txtInputFile.Text;
-					try
-					{
-						using (StreamReader streamReader = new StreamReader(str))
-						{
-							string text = null;
-							text = streamReader.ReadLine();
-							if (text != null)
-							{
-								// A first line that splits into exactly 5 comma-separated fields
-								// is taken to mean a leading row-label column; any other count
-								// clears the box. The field-names box is always cleared, since one
-								// line cannot tell whether it is a header.
-								bool flag = stringTokenizer.Split(text, 44, true).Count == 5;
-								this.chkFirstColumn.Checked = flag;
-								this.chkFirstRow.Checked = false;
-							}
-						}
-					}
-					catch (Exception ex)
-					{
-						MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK);
-					}
-				}
-			}
-		}
-
-		private void EnableMainForm(bool bEnable)
-		{
-			checked
-			{
+				this.txtInputFile.Text = this.dlgOpenFile.FileName;
+				String str = this.txtInputFile.Text;
 				try
 				{
-					int num = 0;
-					// Only the form's direct children are switched; the menu strip is one of them,
-					// and the named menu items are set one by one as well.
-					while (num < this.Controls.Count)
+					using (StreamReader streamReader = new StreamReader(str))
 					{
-						this.Controls[num].Enabled = bEnable;
-						num++;
+						string text = null;
+						text = streamReader.ReadLine();
+						if (text != null)
+						{
+							// A first line that splits into exactly 5 comma-separated fields
+							// is taken to mean a leading row-label column; any other count
+							// clears the box. The field-names box is always cleared, since one
+							// line cannot tell whether it is a header.
+							bool flag = stringTokenizer.Split(text, 44, true).Count == 5;
+							this.chkFirstColumn.Checked = flag;
+							this.chkFirstRow.Checked = false;
+						}
 					}
-					this.mnuFileExecute.Enabled = bEnable;
-					this.mnuFileExit.Enabled = bEnable;
-					this.mnuHelpContents.Enabled = bEnable;
-					this.mnuHelpHOTWHomePage.Enabled = bEnable;
-					this.mnuHelpAbout.Enabled = bEnable;
 				}
 				catch (Exception ex)
 				{
@@ -296,65 +263,83 @@ namespace Headbang
 			}
 		}
 
+		private void EnableMainForm(bool bEnable)
+		{
+			try
+			{
+				int num = 0;
+				// Only the form's direct children are switched; the menu strip is one of them,
+				// and the named menu items are set one by one as well.
+				while (num < this.Controls.Count)
+				{
+					this.Controls[num].Enabled = bEnable;
+					num++;
+				}
+				this.mnuFileExecute.Enabled = bEnable;
+				this.mnuFileExit.Enabled = bEnable;
+				this.mnuHelpContents.Enabled = bEnable;
+				this.mnuHelpHOTWHomePage.Enabled = bEnable;
+				this.mnuHelpAbout.Enabled = bEnable;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK);
+			}
+		}
+
 		private MissingValue GetMissingValue()
 		{
-			checked
+			MissingValue result;
+			if (this.rdoNoMissing.Checked)
 			{
-				MissingValue result;
-				if (this.rdoNoMissing.Checked)
+				result = MissingValue.NOMISSING;
+			}
+			else if (this.rdoBlank.Checked)
+			{
+				result = MissingValue.BLANK;
+			}
+			else if (this.rdoNA.Checked)
+			{
+				result = MissingValue.NA;
+			}
+			else
+			{
+				// Any choice that is not none, blank, NA or period falls to OTHER, so it also
+				// covers the state where no button is checked.
+				MissingValue missingValue;
+				if (!this.rdoPeriod.Checked)
 				{
-					result = MissingValue.NOMISSING;
-				}
-				else if (this.rdoBlank.Checked)
-				{
-					result = MissingValue.BLANK;
-				}
-				else if (this.rdoNA.Checked)
-				{
-					result = MissingValue.NA;
+					missingValue = MissingValue.OTHER;
 				}
 				else
 				{
-					// Any choice that is not none, blank, NA or period falls to OTHER, so it also
-					// covers the state where no button is checked.
-					MissingValue missingValue;
-					if (!this.rdoPeriod.Checked)
-					{
-						missingValue = MissingValue.OTHER;
-					}
-					else
-					{
-						missingValue = MissingValue.PERIOD;
-					}
-					result = missingValue;
+					missingValue = MissingValue.PERIOD;
 				}
-				return result;
+				result = missingValue;
 			}
+			return result;
 		}
 
 		private MissingValRule GetMissingRule(ref int iVal)
 		{
-			checked
+			MissingValRule result;
+			int num;
+			if (this.rdoSkip.Checked)
 			{
-				MissingValRule result;
-				int num;
-				if (this.rdoSkip.Checked)
-				{
-					result = MissingValRule.SKIP;
-					// Only the field matching the checked rule is read; the other one was cleared
-					// by ResetRadioButtons. An empty field is passed to atoi as is.
-					num = Module1.atoi(Module1.StringToChars(this.txtMaxRecSkipped.Text));
-				}
-				else
-				{
-					// Reached whenever Skip is not checked, including the no-missing case where
-					// both rule buttons are cleared, so USEVALUE is also the result there.
-					result = MissingValRule.USEVALUE;
-					num = Module1.atoi(Module1.StringToChars(this.txtUseValue.Text));
-				}
-				iVal = num;
-				return result;
+				result = MissingValRule.SKIP;
+				// Only the field matching the checked rule is read; the other one was cleared
+				// by ResetRadioButtons. An empty field is passed to atoi as is.
+				num = Module1.atoi(Module1.StringToChars(this.txtMaxRecSkipped.Text));
 			}
+			else
+			{
+				// Reached whenever Skip is not checked, including the no-missing case where
+				// both rule buttons are cleared, so USEVALUE is also the result there.
+				result = MissingValRule.USEVALUE;
+				num = Module1.atoi(Module1.StringToChars(this.txtUseValue.Text));
+			}
+			iVal = num;
+			return result;
 		}
 
 		private void GetInputOptions(InputOptions theInputOptions)
@@ -369,17 +354,14 @@ namespace Headbang
 				theInputOptions.SetHasRowHeaders(this.chkFirstColumn.Checked);
 				if (theInputOptions.HasRowHeaders())
 				{
-					checked
-					{
-						// With row labels present the layout is fixed: labels in column 1, then
-						// columns 2, 3 and 4 for the remaining fields. Without row labels no
-						// column numbers are set here, so the options object keeps whatever it
-						// already holds.
-						theInputOptions.SetColumnNumber(ColumnPosition.ColPos_Rows, 1);
-						theInputOptions.SetColumnNumber(ColumnPosition.ColPos_Columns, 2);
-						theInputOptions.SetColumnNumber(ColumnPosition.ColPos_X, 3);
-						theInputOptions.SetColumnNumber(ColumnPosition.ColPos_Y, 4);
-					}
+					// With row labels present the layout is fixed: labels in column 1, then
+					// columns 2, 3 and 4 for the remaining fields. Without row labels no
+					// column numbers are set here, so the options object keeps whatever it
+					// already holds.
+					theInputOptions.SetColumnNumber(ColumnPosition.ColPos_Rows, 1);
+					theInputOptions.SetColumnNumber(ColumnPosition.ColPos_Columns, 2);
+					theInputOptions.SetColumnNumber(ColumnPosition.ColPos_X, 3);
+					theInputOptions.SetColumnNumber(ColumnPosition.ColPos_Y, 4);
 				}
 			}
 			catch (Exception ex)
@@ -390,42 +372,39 @@ namespace Headbang
 
 		private void GetMissingValueOptions(ref string sMissingValues)
 		{
-			checked
+			if (this.rdoNoMissing.Checked)
 			{
-				if (this.rdoNoMissing.Checked)
-				{
-					sMissingValues = "No missing values specified for input file.";
-				}
-				else if (this.rdoBlank.Checked)
-				{
-					sMissingValues = "Blank missing value specified.";
-				}
-				else if (this.rdoNA.Checked)
-				{
-					sMissingValues = "NA";
-				}
-				else if (this.rdoPeriod.Checked)
-				{
-					sMissingValues = "'.' missing value specified";
-				}
-				else
-				{
-					sMissingValues = this.txtSpecifiedMissingValue.Text + " missing value specified.";
-				}
-				// Each part of the summary ends with a CRLF line break. When neither rule button
-				// is checked, only the missing-value line is returned.
-				sMissingValues += "\r\n";
-				if (this.rdoSkip.Checked)
-				{
-					sMissingValues += "Skip records with missing values up to a maximum of ";
-					sMissingValues = sMissingValues + this.txtMaxRecSkipped.Text + " records.\r\n";
-				}
-				else if (this.rdoUseSpecifiedValue.Checked)
-				{
-					string text = sMissingValues + "Used specified value " + this.txtUseValue.Text;
-					sMissingValues = text;
-					sMissingValues = text + " for any missing values encountered.\r\n";
-				}
+				sMissingValues = "No missing values specified for input file.";
+			}
+			else if (this.rdoBlank.Checked)
+			{
+				sMissingValues = "Blank missing value specified.";
+			}
+			else if (this.rdoNA.Checked)
+			{
+				sMissingValues = "NA";
+			}
+			else if (this.rdoPeriod.Checked)
+			{
+				sMissingValues = "'.' missing value specified";
+			}
+			else
+			{
+				sMissingValues = this.txtSpecifiedMissingValue.Text + " missing value specified.";
+			}
+			// Each part of the summary ends with a CRLF line break. When neither rule button
+			// is checked, only the missing-value line is returned.
+			sMissingValues += "\r\n";
+			if (this.rdoSkip.Checked)
+			{
+				sMissingValues += "Skip records with missing values up to a maximum of ";
+				sMissingValues = sMissingValues + this.txtMaxRecSkipped.Text + " records.\r\n";
+			}
+			else if (this.rdoUseSpecifiedValue.Checked)
+			{
+				string text = sMissingValues + "Used specified value " + this.txtUseValue.Text;
+				sMissingValues = text;
+				sMissingValues = text + " for any missing values encountered.\r\n";
 			}
 		}
 
@@ -883,12 +862,9 @@ namespace Headbang
 			string sText = this.txtAngle.Text.Remove(this.txtAngle.SelectionStart, this.txtAngle.SelectionLength).Insert(this.txtAngle.SelectionStart, e.KeyChar.ToString());
 			if (e.KeyChar != '\0' && sText.Length <= this.txtAngle.MaxLength && int.TryParse(sText, out angle) && angle > 180)
 			{
-				checked
-				{
-					MessageBox.Show("ThetaStar cannot be greater than 180.", "Invalid Input!", MessageBoxButtons.OK);
-					this.txtAngle.Text = "135";
-					e.Handled = true;
-				}
+				MessageBox.Show("ThetaStar cannot be greater than 180.", "Invalid Input!", MessageBoxButtons.OK);
+				this.txtAngle.Text = "135";
+				e.Handled = true;
 			}
 		}
 
