@@ -115,16 +115,16 @@ namespace Headbang
 			this.HELPFILE = "Headbang.chm";
 			// If InitializeComponent or Init throws, the finally block disposes the half-built
 			// form before the exception propagates.
-			bool flag = false;
+			bool bInitialized = false;
 			try
 			{
 				this.InitializeComponent();
 				this.Init();
-				flag = true;
+				bInitialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!bInitialized)
 				{
 					base.Dispose(true);
 				}
@@ -133,10 +133,9 @@ namespace Headbang
 
 		private void DisposeComponents()
 		{
-			System.ComponentModel.Container container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 
@@ -237,21 +236,18 @@ namespace Headbang
 			if (this.dlgOpenFile.ShowDialog() == DialogResult.OK)
 			{
 				this.txtInputFile.Text = this.dlgOpenFile.FileName;
-				String str = this.txtInputFile.Text;
 				try
 				{
-					using (StreamReader streamReader = new StreamReader(str))
+					using (StreamReader streamReader = new StreamReader(this.txtInputFile.Text))
 					{
-						string text = null;
-						text = streamReader.ReadLine();
-						if (text != null)
+						string sLine = streamReader.ReadLine();
+						if (sLine != null)
 						{
 							// A first line that splits into exactly 5 comma-separated fields
 							// is taken to mean a leading row-label column; any other count
 							// clears the box. The field-names box is always cleared, since one
 							// line cannot tell whether it is a header.
-							bool flag = stringTokenizer.Split(text, 44, true).Count == 5;
-							this.chkFirstColumn.Checked = flag;
+							this.chkFirstColumn.Checked = stringTokenizer.Split(sLine, 44, true).Count == 5;
 							this.chkFirstRow.Checked = false;
 						}
 					}
@@ -267,13 +263,13 @@ namespace Headbang
 		{
 			try
 			{
-				int num = 0;
+				int iControl = 0;
 				// Only the form's direct children are switched; the menu strip is one of them,
 				// and the named menu items are set one by one as well.
-				while (num < this.Controls.Count)
+				while (iControl < this.Controls.Count)
 				{
-					this.Controls[num].Enabled = bEnable;
-					num++;
+					this.Controls[iControl].Enabled = bEnable;
+					iControl++;
 				}
 				this.mnuFileExecute.Enabled = bEnable;
 				this.mnuFileExit.Enabled = bEnable;
@@ -306,16 +302,14 @@ namespace Headbang
 			{
 				// Any choice that is not none, blank, NA or period falls to OTHER, so it also
 				// covers the state where no button is checked.
-				MissingValue missingValue;
 				if (!this.rdoPeriod.Checked)
 				{
-					missingValue = MissingValue.OTHER;
+					result = MissingValue.OTHER;
 				}
 				else
 				{
-					missingValue = MissingValue.PERIOD;
+					result = MissingValue.PERIOD;
 				}
-				result = missingValue;
 			}
 			return result;
 		}
@@ -323,22 +317,20 @@ namespace Headbang
 		private MissingValRule GetMissingRule(ref int iVal)
 		{
 			MissingValRule result;
-			int num;
 			if (this.rdoSkip.Checked)
 			{
 				result = MissingValRule.SKIP;
 				// Only the field matching the checked rule is read; the other one was cleared
 				// by ResetRadioButtons. An empty field is passed to atoi as is.
-				num = Module1.atoi(Module1.StringToChars(this.txtMaxRecSkipped.Text));
+				iVal = Module1.atoi(Module1.StringToChars(this.txtMaxRecSkipped.Text));
 			}
 			else
 			{
 				// Reached whenever Skip is not checked, including the no-missing case where
 				// both rule buttons are cleared, so USEVALUE is also the result there.
 				result = MissingValRule.USEVALUE;
-				num = Module1.atoi(Module1.StringToChars(this.txtUseValue.Text));
+				iVal = Module1.atoi(Module1.StringToChars(this.txtUseValue.Text));
 			}
-			iVal = num;
 			return result;
 		}
 
@@ -402,9 +394,7 @@ namespace Headbang
 			}
 			else if (this.rdoUseSpecifiedValue.Checked)
 			{
-				string text = sMissingValues + "Used specified value " + this.txtUseValue.Text;
-				sMissingValues = text;
-				sMissingValues = text + " for any missing values encountered.\r\n";
+				sMissingValues = sMissingValues + "Used specified value " + this.txtUseValue.Text + " for any missing values encountered.\r\n";
 			}
 		}
 
@@ -855,12 +845,12 @@ namespace Headbang
 		private void txtAngle_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			e.KeyChar = ValidDigit(e.KeyChar);
-			int angle;
+			int iAngle;
 			// The check reads the text as it will stand with this key, the selection replaced by the
 			// typed character; a value over 180 is reset to the 135 default and the key is dropped.
 			// A key that MaxLength would refuse leaves the text as it is, so it is not checked.
 			string sText = this.txtAngle.Text.Remove(this.txtAngle.SelectionStart, this.txtAngle.SelectionLength).Insert(this.txtAngle.SelectionStart, e.KeyChar.ToString());
-			if (e.KeyChar != '\0' && sText.Length <= this.txtAngle.MaxLength && int.TryParse(sText, out angle) && angle > 180)
+			if (e.KeyChar != '\0' && sText.Length <= this.txtAngle.MaxLength && int.TryParse(sText, out iAngle) && iAngle > 180)
 			{
 				MessageBox.Show("ThetaStar cannot be greater than 180.", "Invalid Input!", MessageBoxButtons.OK);
 				this.txtAngle.Text = "135";
