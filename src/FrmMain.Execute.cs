@@ -89,7 +89,7 @@ namespace Headbang
 						continue;
 					}
 					iRead++;
-					List<string> lstFields = stringTokenizer.Split(sLine, 44, true);
+					List<string> lstFields = stringTokenizer.Split(sLine, ',', true);
 					double[] adPoint = new double[4];
 					bool bMissing = false;
 					for (int i = 0; i < adPoint.Length; i++)

@@ -247,7 +247,7 @@ namespace Headbang
 							// is taken to mean a leading row-label column; any other count
 							// clears the box. The field-names box is always cleared, since one
 							// line cannot tell whether it is a header.
-							this.chkFirstColumn.Checked = stringTokenizer.Split(sLine, 44, true).Count == 5;
+							this.chkFirstColumn.Checked = stringTokenizer.Split(sLine, ',', true).Count == 5;
 							this.chkFirstRow.Checked = false;
 						}
 					}

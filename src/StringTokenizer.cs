@@ -5,13 +5,12 @@ namespace Headbang
 	public class StringTokenizer
 	{
 		/// <summary>
-		/// Splits sText at the character with code iDelimiter; empty fields are kept only when
-		/// bKeepEmpty is true.
+		/// Splits sText at cDelimiter; empty fields are kept only when bKeepEmpty is true.
 		/// </summary>
-		public List<string> Split(string sText, int iDelimiter, bool bKeepEmpty)
+		public List<string> Split(string sText, char cDelimiter, bool bKeepEmpty)
 		{
 			List<string> lstFields = new List<string>();
-			foreach (string sField in sText.Split((char)iDelimiter))
+			foreach (string sField in sText.Split(cDelimiter))
 			{
 				if (bKeepEmpty || sField.Length > 0)
 				{

@@ -20,8 +20,8 @@ namespace Headbang.Tests
 		[Fact]
 		public void SplitKeepsEmptyFieldsOnlyWhenAsked()
 		{
-			Assert.Equal(new string[] { "a", "", "b" }, new StringTokenizer().Split("a,,b", 44, true));
-			Assert.Equal(new string[] { "a", "b" }, new StringTokenizer().Split("a,,b", 44, false));
+			Assert.Equal(new string[] { "a", "", "b" }, new StringTokenizer().Split("a,,b", ',', true));
+			Assert.Equal(new string[] { "a", "b" }, new StringTokenizer().Split("a,,b", ',', false));
 		}
 
 		[Fact]
