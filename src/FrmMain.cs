@@ -453,7 +453,7 @@ namespace Headbang
 			this.grpMissingValues.SuspendLayout();
 			this.grpMissingValuesEncountered.SuspendLayout();
 			this.grpParameters.SuspendLayout();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.menuStrip1.Items.AddRange(new ToolStripItem[]
 			{
 				this.mnuFile,
@@ -761,20 +761,20 @@ namespace Headbang
 			this.label2.TabIndex = 9;
 			this.label2.Text = "Nearest Neighbors (NN):";
 			this.dlgSaveFile.Filter = "Comma Separated (*.csv)|*.csv|Text files (*.txt)|*.txt";
-			base.AutoScaleDimensions = new SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(602, 456);
-			base.Controls.Add(this.grpParameters);
-			base.Controls.Add(this.grpMissingValues);
-			base.Controls.Add(this.grpInputFile);
-			base.Controls.Add(this.toolStrip1);
-			base.Controls.Add(this.menuStrip1);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
-			base.MainMenuStrip = this.menuStrip1;
-			base.MaximizeBox = false;
-			base.Name = "FrmMain";
-			base.StartPosition = FormStartPosition.CenterScreen;
+			this.AutoScaleDimensions = new SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ClientSize = new Size(602, 456);
+			this.Controls.Add(this.grpParameters);
+			this.Controls.Add(this.grpMissingValues);
+			this.Controls.Add(this.grpInputFile);
+			this.Controls.Add(this.toolStrip1);
+			this.Controls.Add(this.menuStrip1);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
+			this.MainMenuStrip = this.menuStrip1;
+			this.MaximizeBox = false;
+			this.Name = "FrmMain";
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Head-Bang";
 			this.menuStrip1.ResumeLayout(false);
 			this.menuStrip1.PerformLayout();
@@ -788,8 +788,8 @@ namespace Headbang
 			this.grpMissingValuesEncountered.PerformLayout();
 			this.grpParameters.ResumeLayout(false);
 			this.grpParameters.PerformLayout();
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 
 		private void mnuHelpCitation_Click(object sender, EventArgs e)
@@ -860,7 +860,7 @@ namespace Headbang
 
 		private void mnuFileExit_Click(object sender, EventArgs e)
 		{
-			base.Close();
+			this.Close();
 		}
 
 		private void tbtnHelp_Click(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace Headbang
 			this.lblTitle = new Label();
 			this.lblVersion = new Label();
 			this.btnOK = new Button();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.lblTitle.AutoSize = true;
 			this.lblTitle.Font = new Font("Microsoft Sans Serif", 14f, FontStyle.Bold);
 			this.lblTitle.Location = new Point(12, 12);
@@ -43,22 +43,22 @@ namespace Headbang
 			this.btnOK.TabIndex = 2;
 			this.btnOK.Text = "OK";
 			this.btnOK.UseVisualStyleBackColor = true;
-			base.AcceptButton = this.btnOK;
-			base.AutoScaleDimensions = new SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(284, 103);
-			base.Controls.Add(this.lblTitle);
-			base.Controls.Add(this.lblVersion);
-			base.Controls.Add(this.btnOK);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.MaximizeBox = false;
-			base.MinimizeBox = false;
-			base.Name = "dlgAbout";
-			base.ShowInTaskbar = false;
-			base.StartPosition = FormStartPosition.CenterScreen;
+			this.AcceptButton = this.btnOK;
+			this.AutoScaleDimensions = new SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ClientSize = new Size(284, 103);
+			this.Controls.Add(this.lblTitle);
+			this.Controls.Add(this.lblVersion);
+			this.Controls.Add(this.btnOK);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "dlgAbout";
+			this.ShowInTaskbar = false;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "About Head-Bang";
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace Headbang
 		{
 			this.txtCitation = new TextBox();
 			this.btnOK = new Button();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.txtCitation.Location = new Point(12, 12);
 			this.txtCitation.Multiline = true;
 			this.txtCitation.Name = "txtCitation";
@@ -38,21 +38,21 @@ namespace Headbang
 			this.btnOK.TabIndex = 0;
 			this.btnOK.Text = "OK";
 			this.btnOK.UseVisualStyleBackColor = true;
-			base.AcceptButton = this.btnOK;
-			base.AutoScaleDimensions = new SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(424, 185);
-			base.Controls.Add(this.txtCitation);
-			base.Controls.Add(this.btnOK);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.MaximizeBox = false;
-			base.MinimizeBox = false;
-			base.Name = "dlgCitation";
-			base.ShowInTaskbar = false;
-			base.StartPosition = FormStartPosition.CenterScreen;
+			this.AcceptButton = this.btnOK;
+			this.AutoScaleDimensions = new SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ClientSize = new Size(424, 185);
+			this.Controls.Add(this.txtCitation);
+			this.Controls.Add(this.btnOK);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "dlgCitation";
+			this.ShowInTaskbar = false;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Suggested Citation";
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }

@@ -19,19 +19,19 @@ namespace Headbang
 		private void InitializeComponent()
 		{
 			this.chkHideSplash = new CheckBox();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.chkHideSplash.AutoSize = true;
 			this.chkHideSplash.Location = new Point(14, 72);
 			this.chkHideSplash.Name = "chkHideSplash";
 			this.chkHideSplash.TabIndex = 3;
 			this.chkHideSplash.Text = "Do not show this screen again";
 			this.chkHideSplash.UseVisualStyleBackColor = true;
-			base.Controls.Add(this.chkHideSplash);
-			base.Name = "dlgSplash";
+			this.Controls.Add(this.chkHideSplash);
+			this.Name = "dlgSplash";
 			this.Text = "Head-Bang";
-			base.FormClosed += new FormClosedEventHandler(dlgSplash_FormClosed);
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.FormClosed += new FormClosedEventHandler(dlgSplash_FormClosed);
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 
 		private void dlgSplash_FormClosed(object sender, FormClosedEventArgs e)
